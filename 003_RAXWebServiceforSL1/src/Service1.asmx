@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="RAXWebServiceforSL1.Service1" %>

@@ -34,5 +34,11 @@ CONF
 case $1 in
   build) dotnet build Backend.slnx ;;
   start) serve; wait -n ;;
+  test)
+    export AX_DATA=$root/stubs/ax-data.txt
+    dotnet build Backend.slnx
+    serve
+    for i in $(seq 60); do curl -sf -o /dev/null "$BACKEND_URL/RAXWebServiceforSL1/Service1.asmx" && break; sleep 1; done
+    dotnet test Backend.slnx --no-build ;;
   *) echo "usage: $0 build | start | test"; exit 2 ;;
 esac

@@ -57,7 +57,7 @@ public class JobTests
     public void AlrilioWCFGetAXDataGivesNFollowedByThePairsText()
     {
         CalcLiabilities("|Loans|12|Wages|3");
-        Assert.Equal(" N Loans Loans 12Wages Wages 3", Wcf.AlrilioWCFGetAXData());
+        Assert.Equal(" N Loans 12 Wages 3 ", Wcf.AlrilioWCFGetAXData());
     }
 
     [Fact]
@@ -92,8 +92,8 @@ public class JobTests
     [Fact]
     public void RAxWebDataCalled1AnswersOverHttpPost()
     {
-        Assert.Contains(">NOT INITIALISEDAccounts payable Accounts payable 125000.5Accrued wages Accrued wages 48200" +
-            "Short-term loans Short-term loans 310000</string>", Post("/RAXWebServiceforSL1/Service1.asmx/RAxWebDataCalled1", ""));
+        Assert.Contains(">Accounts payable 125000.5 Accrued wages 48200 Short-term loans 310000 </string>",
+            Post("/RAXWebServiceforSL1/Service1.asmx/RAxWebDataCalled1", ""));
     }
 
     [Fact]

@@ -60,11 +60,11 @@ namespace BelleLin
                 {
                     strings[numStrings] = values[counter];
                     numStrings++;
-                    Alrilio += strings[0] + " " + strings[1];
                     // A row is added only once a pair is complete, so an odd trailing element is
                     // dropped.
                     if (numStrings == 2)
                     {
+                        Alrilio += strings[0] + " " + strings[1] + " ";
                         dt.Rows.Add(strings);
                         strings = new object[2];
                         numStrings = 0;

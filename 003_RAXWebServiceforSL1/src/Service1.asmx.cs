@@ -61,16 +61,14 @@ namespace RAXWebServiceforSL1
                 {
                     // two columns - one attrbute name - one attribute value
                     row[i++] = axap[j];
-                    // Runs on every element, so the text holds each pair's description once
-                    // half-filled and again when complete; a half-filled row still shows the
-                    // previous row's value.
-                    str += row[0] + " " + row[1];
                     // A trailing unpaired element never reaches this point, so an odd-length
                     // container drops its last item.
                     if (i == 2)
                     {
                         // presuming that it is (name, value)
                         // this is the idea of rows and columns wherin columns are pre-defined at table creation and rows are about data
+                        // The first complete pair replaces the marker.
+                        str = (table.Rows.Count == 0 ? "" : str) + row[0] + " " + row[1] + " ";
                         table.Rows.Add(row);
                         // A fresh array is needed because the just-added row must not be
                         // overwritten by the next pair.

@@ -26,7 +26,7 @@ http {
 }
 CONF
   fastcgi-mono-server4 /socket=tcp:127.0.0.1:$((port + 1)) \
-    /applications=/BelleLin:$root/001_BelleLin/src,/RASP1:$root/002_RASP1/src,/RAXWebServiceforSL1:$root/003_RAXWebServiceforSL1/src &
+    /applications=/BelleLin:$root/BelleLin,/RASP1:$root/RASP1,/RAXWebServiceforSL1:$root/RAXWebServiceforSL1 &
   nginx -c "$tmp/nginx.conf" &
   echo "Serving $BACKEND_URL/BelleLin/Service1.svc, $BACKEND_URL/RASP1/Default.aspx, $BACKEND_URL/RAXWebServiceforSL1/Service1.asmx"
 }

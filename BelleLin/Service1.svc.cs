@@ -71,7 +71,7 @@ namespace BelleLin
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return Alrilio;

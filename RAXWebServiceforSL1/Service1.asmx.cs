@@ -48,7 +48,7 @@ namespace RAXWebServiceforSL1
 
             // all these little accomodations are what changes a .dll into a datatable to be sent back over the internet
 
-            object[] axap = ((IEnumerable<object>)ac).ToArray();
+            object[] axap = ac.ToArray();
 
             // Any failure while adding rows, such as an amount that will not convert to double, is
             // swallowed; rows added before it are kept.
@@ -105,7 +105,7 @@ namespace RAXWebServiceforSL1
 
             // all these little accomodations are what changes a .dll into a datatable to be sent back over the internet
 
-            object[] axap = ((IEnumerable<object>)ac).ToArray();
+            object[] axap = ac.ToArray();
             try
             {
                 object[] row = new object[2];

@@ -40,18 +40,18 @@ namespace RASP1
 
 			Chart1.Series["Series1"].IsValueShownAsLabel = true;
 
-			var t = new Series("Column");
-			t.ChartType = SeriesChartType.Column;
-			t.BorderWidth = 1000;
-			t.Points.AddY(267);
-			t.Points.AddY(537);
-			t.Points.AddY(845);
-			t.Points.AddY(23);
-			t.Points.AddY(705);
-			t.Points.AddY(620);
-			t.Points.AddY(190);
-			t.Points.AddY(200);
-			AlrilioChart81.Series.Add(t);
+			var columnSeries = new Series("Column");
+			columnSeries.ChartType = SeriesChartType.Column;
+			columnSeries.BorderWidth = 1000;
+			columnSeries.Points.AddY(267);
+			columnSeries.Points.AddY(537);
+			columnSeries.Points.AddY(845);
+			columnSeries.Points.AddY(23);
+			columnSeries.Points.AddY(705);
+			columnSeries.Points.AddY(620);
+			columnSeries.Points.AddY(190);
+			columnSeries.Points.AddY(200);
+			AlrilioChart81.Series.Add(columnSeries);
 
 			DataTable table = new DataTable();
 			table.Columns.Add("Description", typeof(string));
